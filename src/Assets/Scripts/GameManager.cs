@@ -217,6 +217,11 @@ public class GameManager : MonoBehaviour {
 				}
 			}
 		}
+		if (CashText) {
+			CashShow.SetActive (true);
+			Invoke ("CashTFalse", 2f);
+			CashText = false;
+		}
 		SceneManager.TotalCash = EnemyKillCount*30+(PrpertyDemage*150);
 		GamePlayScore.text = "$ " + SceneManager.TotalCash;
 		playerHealthBarSlider.value = PlayerScript.PlayerHealth;
@@ -267,6 +272,8 @@ public class GameManager : MonoBehaviour {
             {
 				PlayerPrefs.SetInt("TotalCash",PlayerPrefs.GetInt("TotalCash")+Score+(PrpertyDemage*150));
 				LCTotalCash.text = "$ " + PlayerPrefs.GetInt("TotalCash");
+				if (PlayerPrefs.GetInt("LevelNo") <= MainMenuGui.LevelNo)
+					PlayerPrefs.SetInt("LevelNo", MainMenuGui.LevelNo + 1);
                 ScoreCountCheck = false;
             }
 		GetComponent<FireBase>().AnalyticsLevelup(MainMenuGui.LevelNo , "Level complete time is", minutes);

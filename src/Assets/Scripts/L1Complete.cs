@@ -23,6 +23,8 @@ public class L1Complete : MonoBehaviour {
 		} else if (Vector3.Distance (Player.position, Positions [2].transform.position) <= 2) {
 			Positions [2].SetActive (false);
 			Positions [2].GetComponent<bl_MiniMapItem>().HideItem();
+			if (!Level1Complete)
+				GameManager.GameOver = true;
 			Level1Complete = true;
 		}
 

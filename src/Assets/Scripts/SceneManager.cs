@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SceneManager : MonoBehaviour {
+
+	public static int TotalCash;
+}
