@@ -230,7 +230,6 @@ namespace UnityEngine {
 		internal static void Later (Object owner, float seconds, Action run) {
 			pending.Add ((Time.timeSinceLevelLoad + seconds, owner, run));
 		}
-		public static GameObject Find (string name) { return Objects.FirstOrDefault (o => o.name == name); }
 		public static void Press (string name) { Input.down.Add (name); }
 		public static void Axis (string name, float value) { Input.axes [name] = value; }
 
