@@ -73,7 +73,7 @@ public class GameplayTests : GameTest {
 	public void LevelCompleteRewardsAndUnlocksTheNextLevel () {
 		Play (1);
 		Find ("Enemy").GetComponent<EnemyAI> ().Health = 0;
-		Run ("move Player 30 0 0", "wait 2");
+		Run ("move Player 10 0 0", "move Player 20 0 0", "move Player 30 0 0", "wait 2");
 		Assert.False (On ("LevelPassedPanel"));
 		Run ("wait 1");
 		Assert.True (On ("LevelPassedPanel") && !On ("InGamePAnel"));
@@ -121,7 +121,7 @@ public class GameplayTests : GameTest {
 		Assert.True (Find ("FlyGokuCam").GetComponent<ThirdPersonOrbitCam> ().enabled);
 		Assert.Equal (2, Find ("_3rdPersoncam").GetComponent<v3rdPersonCamera> ().x);
 		Run ("press I");
-		Assert.True (On ("Player") && !On ("FlyGoku") && !On ("Tab") && !On ("FireButton") && On ("JumpButton"));
+		Assert.True (On ("Player") && !On ("FlyGoku") && !On ("Tab") && !On ("FireButton") && !On ("KickPunchButton") && On ("JumpButton"));
 		Assert.True (Find ("_3rdPersoncam").GetComponent<v3rdPersonCamera> ().enabled);
 	}
 
@@ -136,10 +136,10 @@ public class GameplayTests : GameTest {
 	[Fact]
 	public void WaypointsLeadInTurnAndCompleteTheLevelOnce () {
 		Play (1);
-		Run ("move Player 10 0 0");
-		Assert.True (!On ("Waypoint1") && !On ("Waypoint1Icon") && On ("Waypoint2"));
-		Run ("move Player 20 0 0");
-		Assert.True (!On ("Waypoint2") && !On ("Waypoint2Icon") && On ("Waypoint3"));
+		Run ("move Player 30 0 0", "move Player 10 0 0");
+		Assert.True (!On ("Waypoint1") && !On ("Waypoint1Icon") && On ("Waypoint2") && !L1Complete.Level1Complete);
+		Run ("move Player 20 0 0", "move Player 10 0 0");
+		Assert.True (!On ("Waypoint1") && !On ("Waypoint2") && !On ("Waypoint2Icon") && On ("Waypoint3"));
 		Run ("move Player 30 0 0", "wait 3");
 		Assert.True (!On ("Waypoint3") && !On ("Waypoint3Icon") && L1Complete.Level1Complete);
 		Assert.Equal (1, Printed ("Analytics level_up"));

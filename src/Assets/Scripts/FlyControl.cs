@@ -53,7 +53,10 @@ public class FlyControl : MonoBehaviour {
                     if (MainMenuGui.LevelNo == 1)
                     {
                         if (Buttons[i].name == "KickPunchButton")
+                        {
                             Buttons[i].SetActive(false);
+                            continue;
+                        }
                            
                     }
                     if (MainMenuGui.LevelNo < 3)
