@@ -23,8 +23,7 @@ public class L1Complete : MonoBehaviour {
 		} else if (Positions [2].activeSelf && Vector3.Distance (Player.position, Positions [2].transform.position) <= 2) {
 			Positions [2].SetActive (false);
 			Positions [2].GetComponent<bl_MiniMapItem>().HideItem();
-			if (!Level1Complete)
-				GameManager.GameOver = true;
+			GameManager.GameOver = true;
 			Level1Complete = true;
 		}
 
