@@ -88,15 +88,13 @@ public class FlyControl : MonoBehaviour {
     public void FixedUpdate()
     {
         if (isFly) {
-            this.CameraInput();
+            CameraInput();
         }
     }
 
     public void CameraInput()
     {
-        float num = CF2Input.GetAxis("Mouse Y") * 2f;
-        float num2 = CF2Input.GetAxis("Mouse X") * 2f;
-        _3rdPersoncam.RotateCamera(num2, num);
+        _3rdPersoncam.RotateCamera(CF2Input.GetAxis("Mouse X") * 2f, CF2Input.GetAxis("Mouse Y") * 2f);
     }
     public void GokuFlyFnc()
     {
