@@ -7,7 +7,6 @@ using UnityEngine.Advertisements;
 
 
 using Facebook.Unity;
-using System.Runtime.CompilerServices;
 
 public class MainMenuGui : MonoBehaviour
 {
